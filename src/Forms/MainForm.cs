@@ -35,10 +35,10 @@ namespace ZalmeMex.Forms
             _ayarlarService = new AyarlarService();
             _mevcutAyarlar = new TeraziAyarlari();
 
-            // Handlers are wired before LoadBaudRates. Selecting 9600 there already runs
-            // CmbBaudRate_SelectedIndexChanged, which saves the constructor-time settings.
-            WireUpEvents();
+            // LoadBaudRates runs before the handlers are wired, so selecting 9600 there does not
+            // save the constructor-time settings over the saved file before OnLoad reads it.
             LoadBaudRates();
+            WireUpEvents();
         }
 
         protected override void OnLoad(EventArgs e)
@@ -47,6 +47,9 @@ namespace ZalmeMex.Forms
             // Saved settings replace the constructor defaults here. LoadComPorts runs after this
             // so it can reselect the saved port.
             _mevcutAyarlar = _ayarlarService.Yukle();
+            // Checked before LoadComPorts, which puts the first port found in place of a saved
+            // port that is missing or empty.
+            var kayitliPortGecerli = _mevcutAyarlar.ComPortGecerli();
             LoadComPorts();
             
             // A zero or negative baud rate keeps the 9600 default. A saved value not in the list
@@ -59,16 +62,22 @@ namespace ZalmeMex.Forms
             lstLog.Items.Insert(0, $"[{DateTime.Now:HH:mm:ss}] HTTP API başlatıldı: http://localhost:4123/kg");
 
             // Auto-start needs both a valid saved port and the auto-start flag.
-            if (_mevcutAyarlar.ComPortGecerli() && _mevcutAyarlar.OtomatikBaslat)
+            if (kayitliPortGecerli && _mevcutAyarlar.OtomatikBaslat)
             {
                 cmbComPort.SelectedItem = _mevcutAyarlar.ComPort;
                 // The window hides to the tray only when the connection actually opened. After a
                 // failed start it stays visible.
                 if (_teraziService.Baslat(_mevcutAyarlar))
                 {
-                    WindowState = FormWindowState.Minimized;
-                    ShowInTaskbar = false;
-                    Hide();
+                    // Hiding waits until the window is made: the Show that follows Load would undo
+                    // it, and ShowInTaskbar changed here recreates a handle still being made (under
+                    // Mono that never returns).
+                    BeginInvoke(() =>
+                    {
+                        WindowState = FormWindowState.Minimized;
+                        ShowInTaskbar = false;
+                        Hide();
+                    });
                 }
             }
         }
