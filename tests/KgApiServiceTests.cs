@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using Xunit;
 using ZalmeMex.Services;
 using static ZalmeMex.Tests.TestOrtami;
@@ -41,6 +42,7 @@ namespace ZalmeMex.Tests
             TeraziyeYaz("12.5");
             Bekle(() => Getir("http://localhost:4123/kg").Contains("\"kg\":12.5,"));
             Assert.Contains("\"bagli\":true", Getir("http://localhost:4123/kg"));
+            Assert.Equal("12.500 kg", form.Ui(f => Alan<Label>(f, "lblKgDeger").Text));
         }
     }
 }
