@@ -52,7 +52,7 @@ namespace ZalmeMex.Services
 
         /// <summary>
         /// Closes the port between two reads, but does not wait for the reader thread itself, which
-        /// may be blocked in a handler's Invoke onto the UI thread that is calling this.
+        /// may be waiting for a handler on the UI thread that is calling this.
         /// </summary>
         public void Durdur()
         {
