@@ -4,6 +4,7 @@
 # /dev/ttyUSB0, a name that Mono's SerialPort.GetPortNames lists). Each weight written as a line
 # to the FIFO $TERAZI_FIFO (default /tmp/terazi) goes out as a line in the scale's format:
 #   echo 2657 > /tmp/terazi   ->   "ST, GS,+002657kg\r\n"
+#   echo 12,5 > /tmp/terazi   ->   "ST, GS,+000012,5kg\r\n"   (a decimal comma stays a comma)
 # Usage: bash stubs/terazi.sh COMMAND [ARGS...]
 # runs COMMAND with the stand-in attached and pty_ioctl.so preloaded, and stops with it.
 set -eu
@@ -23,11 +24,13 @@ while [ ! -e "$TERAZI_FIFO.pty" ] || [ ! -e "$TERAZI_PORT" ]; do sleep 0.1; done
     exec 3<>"$TERAZI_FIFO" 4>"$TERAZI_FIFO.pty"
     export LC_ALL=C
     while read -r kg <&3; do
+        ayirac=.
+        [[ $kg == *,* ]] && ayirac=, && kg=${kg/,/.}
         # Integers are zero-padded to six digits (+002657); decimals keep their places (+000012.5).
         ondalik=""
         [[ $kg == *.* ]] && ondalik=${kg#*.}
         hane=${#ondalik}
-        printf 'ST, GS,%+0*.*fkg\r\n' $((7 + hane + (hane > 0))) "$hane" "$kg" >&4
+        printf 'ST, GS,%+0*.*fkg\r\n' $((7 + hane + (hane > 0))) "$hane" "$kg" | tr . "$ayirac" >&4
     done
 ) &
 yazici_pid=$!

@@ -21,11 +21,14 @@ namespace ZalmeMex.Tests
 
             Assert.True(servis.Baslat(new TeraziAyarlari { ComPort = TeraziPortu }));
             TeraziyeYaz("2657");
-            Bekle(() => { lock (okunanlar) return okunanlar.Count > 0; });
+            TeraziyeYaz("12,5");
+            Bekle(() => { lock (okunanlar) return okunanlar.Count > 1; });
             servis.Durdur();
 
             Assert.Equal("ST, GS,+002657kg", okunanlar[0].RawVeri);
             Assert.Equal(2657m, okunanlar[0].KgDegeri);
+            // A decimal comma is no thousands separator.
+            Assert.Equal(("ST, GS,+000012,5kg", 12.5m), (okunanlar[1].RawVeri, okunanlar[1].KgDegeri));
             Assert.Equal(new[] { true, false }, durumlar);
             Assert.False(servis.IsRunning);
         }

@@ -47,16 +47,16 @@ namespace ZalmeMex.Events
                 .Trim();
 
             // Invariant culture with NumberStyles.Any accepts a leading sign and zero padding, so
-            // "+002657" becomes 2657.
-            if (decimal.TryParse(temiz, System.Globalization.NumberStyles.Any, 
+            // "+002657" becomes 2657. Without thousands separators, a comma is left to the fallback.
+            var stil = System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands;
+            if (decimal.TryParse(temiz, stil, 
                 System.Globalization.CultureInfo.InvariantCulture, out decimal sonuc))
                 return sonuc;
 
             // Virgül olabilir, değiştir
-            temiz = temiz.Replace(".", ",");
-            // Falls back to the current culture, with dots turned into commas for comma-decimal
-            // locales.
-            if (decimal.TryParse(temiz, out sonuc))
+            temiz = temiz.Replace(",", ".");
+            // Falls back to a comma read as the decimal point, whatever the current culture.
+            if (decimal.TryParse(temiz, stil, System.Globalization.CultureInfo.InvariantCulture, out sonuc))
                 return sonuc;
 
             // Unparseable text returns 0, the same as empty input, so callers cannot tell it apart

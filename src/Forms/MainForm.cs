@@ -301,16 +301,17 @@ namespace ZalmeMex.Forms
                 _testModu = false;
                 btnTest.BackColor = Color.FromArgb(33, 150, 243);
                 btnTest.Text = "Test";
-                pnlDurum.BackColor = Color.FromArgb(244, 67, 54);
-                lblDurumText.Text = "Bağlı değil";
-                // Leaving test mode clears the shown weight back to zero and reports the API as
-                // disconnected.
+                // The status, the port selectors and the API go back to the serial connection's state.
+                var bagli = _teraziService.IsRunning;
+                pnlDurum.BackColor = bagli ? Color.FromArgb(76, 175, 80) : Color.FromArgb(244, 67, 54);
+                lblDurumText.Text = bagli ? "Bağlı" : "Bağlı değil";
+                // Leaving test mode clears the shown weight back to zero.
                 lblKgDeger.Text = "0.000 kg";
                 lblKgDeger.ForeColor = Color.FromArgb(76, 175, 80);
-                cmbComPort.Enabled = true;
-                cmbBaudRate.Enabled = true;
+                cmbComPort.Enabled = !bagli;
+                cmbBaudRate.Enabled = !bagli;
                 btnBaslatDurdur.Enabled = true;
-                _kgApiService.DurumAyarla(false);
+                _kgApiService.DurumAyarla(bagli);
                 lstLog.Items.Insert(0, $"[{DateTime.Now:HH:mm:ss}] Test modu kapatıldı");
                 notifyIcon.Text = "GalsaRo - Test modu kapalı";
             }

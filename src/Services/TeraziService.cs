@@ -86,8 +86,9 @@ namespace ZalmeMex.Services
                     {
                         var satir = satirlar.Substring(0, satirSonu).TrimEnd('\r');
                         satirlar = satirlar.Substring(satirSonu + 1);
-                        // Ağırlık son virgülden sonraki kısım: "ST, GS,+002657kg" => "+002657kg"
-                        var kg = KgOkunduEventArgs.ParseKg(satir.Substring(satir.LastIndexOf(',') + 1));
+                        // Ağırlık ikinci virgülden sonraki kısım, ondalık virgülüyle: "ST, GS,+002657kg" => "+002657kg"
+                        var alanlar = satir.Split(new[] { ',' }, 3);
+                        var kg = KgOkunduEventArgs.ParseKg(alanlar[alanlar.Length - 1]);
                         Bildir(() => KgOkundu?.Invoke(this, new KgOkunduEventArgs(satir, kg)));
                     }
                 }
